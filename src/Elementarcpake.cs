@@ -16,7 +16,7 @@ public class Elementarcpake : MonoBehaviour {
 	}
 	public void UTAMA()
 	{
-
+		StartCoroutine("utama");
 	}
 	IEnumerator utama()
 	{
